@@ -77,6 +77,7 @@ public class SpinWheelController : MonoBehaviour {
 	{
 		ResultTex.text = "Congrats! +10 Bullets";
 		DataManager.Instance.AddBullets(10);
+		Invoke("DisableResultText",2f);
 	}
 
 	public void SpinResult7()
