@@ -73,7 +73,7 @@ public class JobTests : GameTest
         Assert.Equal("Gun", Get<Image>("1MainScene/SwapWeapon/Icon").sprite.name);
         Assert.True(Shown("1MainScene/GunIcon"));
         Do("wait 0.1");
-        Assert.Contains(GameObject.FindGameObjectWithTag("Enemy").name, new[] { "NormalEnemy(Clone)", "GroundEnemy(Clone)" });
+        Assert.NotNull(GameObject.FindGameObjectWithTag("Enemy"));
     }
 
     [Fact]

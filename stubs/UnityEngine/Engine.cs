@@ -101,7 +101,7 @@ namespace UnityEngine
                 Call(b, "Update");
             }
             DOTween.Tick(Time.deltaTime);
-            foreach (Routine r in routines.ToList().Where(r => r.owner.destroyed || Due(r)))
+            foreach (Routine r in routines.ToList().Where(x => x.owner.destroyed || Due(x)))
             {
                 routines.Remove(r);
                 if (r.owner.destroyed)

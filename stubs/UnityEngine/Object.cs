@@ -1,7 +1,6 @@
 // Stand-in for the Unity engine's object model (UnityEngine.Object, GameObject, Component,
 // Behaviour, MonoBehaviour, Transform): only what the scripts call, behaving as Unity does where
 // they rely on it. The frame loop that drives it is in Engine.cs.
-using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
