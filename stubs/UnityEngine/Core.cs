@@ -83,7 +83,6 @@ namespace UnityEngine
 
     public enum KeyCode
     {
-        None = 0,
         Delete = 127,
         Q = 113,
         UpArrow = 273,
