@@ -32,6 +32,10 @@ public class BombExplosion : MonoBehaviour
 
     public void HideBomb()
     {
+        if (BombAnimator == null)
+        {
+            return;
+        }
         BombAnimator.SetBool("Start", false);
         GameObject.Find("PlayerStart").GetComponent<SpriteRenderer>().enabled = false;
     }

@@ -394,6 +394,7 @@ public class LevelManager : MonoBehaviour
         FreeCountObj.SetActive(false);
 
         CheckReplay = 0;
+        Time.timeScale = 1;
         SoundController.Sound.ClickBtn();
         SceneManager.LoadScene(SceneManager.GetActiveScene().name);
     }
@@ -465,6 +466,7 @@ public class LevelManager : MonoBehaviour
         // This state is set only on this instance, which the scene reload replaces. The new
         // scene's Start decides what comes next from CheckReplay.
         gameState = GameState.MainScene;
+        Time.timeScale = 1;
         SoundController.Sound.ClickBtn();
         SceneManager.LoadScene(SceneManager.GetActiveScene().name);
     }

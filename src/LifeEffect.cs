@@ -23,6 +23,7 @@ public class LifeEffect : MonoBehaviour
         {
             Image image = heartSprites[i];
             Transform imageTransform = image.transform;
+            DOTween.Kill(imageTransform);
             imageTransform.localScale = Vector3.one;
             image.enabled = true;
         }
@@ -40,7 +41,7 @@ public class LifeEffect : MonoBehaviour
             // Resetting the scale first makes an interrupted heart animate from full size.
             imageTransform.localScale = Vector3.one;
 
-            Sequence sequence = DOTween.Sequence();
+            Sequence sequence = DOTween.Sequence().SetId(imageTransform);
             // Pop to 1.2x, settle back to 1x, then shrink to zero: 0.5 s in total.
             sequence.Append(imageTransform.DOScale(Vector3.one * 1.2f, 0.1f).SetEase(Ease.InOutQuad));
             sequence.Append(imageTransform.DOScale(Vector3.one * 1.0f, 0.2f).SetEase(Ease.InOutQuad));

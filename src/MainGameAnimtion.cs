@@ -25,6 +25,9 @@ public class MainGameAnimtion : MonoBehaviour
 
     public void HideMaingameAnimation()
     {
+        if (MaingameAnimator == null)
+            return;
+
         MaingameAnimator.SetBool("Running", false);
     }
 }

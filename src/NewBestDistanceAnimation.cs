@@ -26,6 +26,9 @@ public class NewBestDistanceAnimation : MonoBehaviour
 
     public void HideNewDistanceAnimation()
     {
+        if (StartAnimator == null)
+            return;
+
         StartAnimator.SetBool("Running", false);
     }
 }

@@ -26,6 +26,9 @@ public class NewBestScoreAnimation : MonoBehaviour
 
     public void HideNewBestAnimation()
     {
+        if (StartAnimator == null)
+            return;
+
         StartAnimator.SetBool("Running", false);
     }
 }

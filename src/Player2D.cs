@@ -277,6 +277,7 @@ public class Player2D : MonoBehaviour
 
         SetPlayer(0);
         InitLife();
+        isInput = true;
     }
 
     void InitLife(){
@@ -338,7 +339,7 @@ public class Player2D : MonoBehaviour
     /// the hero 10 units along -z and ends the run.
     /// </summary>
     void Damage(){
-		if (life < 0) {
+		if (life < 1) {
 			return;
 		}
 		
@@ -506,15 +507,15 @@ public class Player2D : MonoBehaviour
 	}
 
 	public void Jump(){
-        isJump = true;
-		// The jump tween and Jumpy both last 0.3 s. The button is re-enabled when the landing
-		// finishes, so keep the two durations equal.
-		ButtonJump.interactable = false;
         if (isInput == false)
         {
             return;
             
         }
+        isJump = true;
+		// The jump tween and Jumpy both last 0.3 s. The button is re-enabled when the landing
+		// finishes, so keep the two durations equal.
+		ButtonJump.interactable = false;
         Sequence seq = DOTween.Sequence();
         GotoState("Jump");
         JumShadow.SetActive(true);
@@ -573,8 +574,9 @@ public class Player2D : MonoBehaviour
    
     public void SpecialAuto()
     {
-        // Costs 200 coins and needs at least one enemy in the scene. The special lasts 5 s.
-        if (DataManager.Instance.Coins >= 200 && GameObject.FindGameObjectWithTag("Enemy")){
+        // Costs 200 coins and needs at least one enemy in the scene and no special running. The
+        // special lasts 5 s.
+        if (!isSpecial && DataManager.Instance.Coins >= 200 && GameObject.FindGameObjectWithTag("Enemy")){
             DataManager.Instance.RemoveCoins(200);
             SpecialAnimator.SetTrigger("Running");
             isSpecial = true;
@@ -729,13 +731,13 @@ public class Player2D : MonoBehaviour
 		// Keyboard mirror of the buttons: Q attacks, arrows move, End jumps, Up swaps, and Delete
 		// pauses the game.
 		if (Input.GetKeyDown (KeyCode.RightArrow)) {
-			direction = 1;
+			Run ();
 		}
 		if (Input.GetKeyUp (KeyCode.RightArrow)) {
 			direction = 0;
 		}
 		if (Input.GetKeyDown (KeyCode.LeftArrow)) {
-			direction = -1;
+			Back ();
 		}
 		if (Input.GetKeyUp (KeyCode.LeftArrow)) {
 			direction = 0;

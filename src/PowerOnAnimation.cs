@@ -26,6 +26,9 @@ public class PowerOnAnimation : MonoBehaviour
 
     public void HidePowerAnimation()
     {
+        if (PowerAnimator == null)
+            return;
+
         PowerAnimator.SetBool("Running", false);
     }
 }

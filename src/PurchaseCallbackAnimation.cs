@@ -100,6 +100,8 @@ public class PurchaseCallbackAnimation : MonoBehaviour {
 
 	public void HideStartAnimation()
 	{
+		if(PurchaseAnimator == null)
+			return;
 		PurchaseAnimator.SetBool("Running", false);
 
 	}

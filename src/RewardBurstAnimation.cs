@@ -22,6 +22,8 @@ public class RewardBurstAnimation : MonoBehaviour {
 
 	public void HideStartAnimation()
 	{
+		if(BurstAnimator == null)
+			return;
 		BurstAnimator.SetBool("Running", false);
 
 	}

@@ -26,6 +26,9 @@ public class SpinAnimation : MonoBehaviour
 
     public void HideSpinAnimation()
     {
+        if (SpinAnimator == null)
+            return;
+
         SpinAnimator.SetBool("Running", false);
     }
 }

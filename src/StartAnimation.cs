@@ -26,6 +26,10 @@ public class StartAnimation : MonoBehaviour
     }
     public void HideStartAnimation()
     {
+        if (StartAnimator == null)
+        {
+            return;
+        }
         StartAnimator.SetBool("Start", false);
         GameObject.Find("PlayerStart").GetComponent<SpriteRenderer>().enabled = false;
     }

@@ -36,8 +36,9 @@ public class SuperStickman : MonoBehaviour {
                         if (GameObject.FindGameObjectWithTag("Enemy").GetComponent<Enemy2D>().transform.position.x < 7f && Enemy2D._initEnemy)
                         {
                             GameObject.FindGameObjectWithTag("Enemy").GetComponent<Enemy2D>().SpecialWeapon();
-                            // The meter empties 3 s later, when EndSpecical clears the kill count.
-                            Invoke("EndSpecical", 3f);
+                            // The meter empties 3 s after the first shot, when EndSpecical clears the kill count.
+                            if (!IsInvoking("EndSpecical"))
+                                Invoke("EndSpecical", 3f);
                         }
                     }
                 }

@@ -177,6 +177,8 @@ public class JobTests : GameTest
         Hit(4);
         Assert.Equal("Death", Get<Animator>("Player/PlayerWeapon1").CurrentState);
         Assert.Equal(GameState.GameOver, State);
+        Do("send Player InitPlayerRe", "click 1MainScene/AttackBtn");
+        Assert.Equal("Attack", Get<Animator>("Player/PlayerWeapon1").CurrentState);
     }
 
     [Fact]
@@ -203,7 +205,7 @@ public class JobTests : GameTest
         Assert.Equal(10, Data.BestScore);
         Assert.Equal(12.35f, Data.BestDistance);
 
-        Do("click GameOver/Home", "wait 1.1");
+        Do("click 1MainScene/Pause", "click GameOver/Home", "wait 1.1");
         Assert.Contains("AdMob interstitial", Output);
         Assert.Equal(GameState.HomeScene, State);
         Assert.Equal("10", Text("HomeScene/BestScore"));
@@ -224,8 +226,10 @@ public class JobTests : GameTest
         Assert.Equal("4", Text("GameOver/DoubledCoins/Label"));
         Assert.False(Shown("GameOver/Coins"));
 
-        Do("click GameOver/Replay", "wait 0.1");
+        Do("key Delete", "click GameOver/Replay", "wait 0.1");
         Assert.Equal(GameState.GetReady, State);
+        Do("wait 2");
+        Assert.Equal(GameState.MainScene, State);
     }
 
     [Fact]
@@ -240,23 +244,30 @@ public class JobTests : GameTest
         Assert.Equal(1, Played("SpecialWeaponSound"));
         Assert.True(Get<Animator>("1MainScene/Power").GetBool("Running"));
         Assert.Equal(1, Get<SuperStickman>("1MainScene/Meter").fillMountImg.fillAmount);
+        GameObject second = Foe("EnemyNormalManager", 5);
+        Assert.False(second);
         Do("wait 2.6");
         Assert.Equal(0, Player2D.CountEnemyDie);
         Assert.Equal(0, Get<Image>("1MainScene/Meter/Fill").fillAmount);
         Assert.False(Get<Animator>("1MainScene/Power").GetBool("Running"));
+        Foe("EnemyNormalManager", -2);
+        Attack();
+        Assert.Equal(1, Player2D.CountEnemyDie);
     }
 
     [Fact]
     public void PaidSpecialAutoRunsAndKills()
     {
         StartRun();
-        Data.AddCoins(250);
+        Data.AddCoins(450);
         GameObject first = Foe("EnemyNormalManager", 5), near = Foe("FlyingEnemyManager", -3);
         Do("click 1MainScene/Special", "wait 0.1");
-        Assert.Equal(50 + 2, Data.Coins);
+        Assert.Equal(250 + 2, Data.Coins);
         Assert.True(Get<Animator>("1MainScene/SpecialRun").GetBool("Running"));
         Assert.False(first || near);
-        Do("wait 4.85");
+        Foe("EnemyNormalManager", 7.5f);
+        Do("click 1MainScene/Special", "wait 4.8");
+        Assert.Equal(250 + 2, Data.Coins);
         Assert.True(Player2D.isSpecial);
         Do("wait 0.1");
         Assert.False(Player2D.isSpecial);

@@ -107,6 +107,14 @@ namespace DG.Tweening
             return done.Count;
         }
 
+        /// <summary>
+        /// Stops every playing tween with this id where it is.
+        /// </summary>
+        public static int Kill(object targetOrId)
+        {
+            return playing.RemoveAll(t => Equals(t.id, targetOrId));
+        }
+
         internal static void Tick(float dt)
         {
             foreach (Tween tween in playing.ToList())

@@ -275,6 +275,14 @@ namespace UnityEngine
         {
             Engine.routines.Add(new Engine.Routine { owner = this, method = methodName, due = Time.time + time });
         }
+
+        /// <summary>
+        /// Whether an Invoke of the named method is still waiting.
+        /// </summary>
+        public bool IsInvoking(string methodName)
+        {
+            return Engine.routines.Exists(r => r.owner == this && r.method == methodName);
+        }
     }
 
     public class Transform : Component
